@@ -31,7 +31,7 @@ namespace Internet
             try
             {
                 HReq = (HttpWebRequest)WebRequest.Create(URL);
-                HResp = (HttpWebResponse)HReq.GetResponse();
+                using (HResp = (HttpWebResponse)HReq.GetResponse())
                 return Convert.ToString(HResp.ContentLength.ToString());
             }
             catch(Exception e)
@@ -51,7 +51,7 @@ namespace Internet
             try
             {
                 HReq=(HttpWebRequest)WebRequest.Create(URL);
-                HResp=(HttpWebResponse)HReq.GetResponse();
+                using(HResp=(HttpWebResponse)HReq.GetResponse())
                 return Convert.ToString(HResp.ContentType.ToString());
             }catch(Exception e)
             {
@@ -69,7 +69,7 @@ namespace Internet
             try
             {
                 HReq=(HttpWebRequest)WebRequest.Create(URL);
-                HResp=(HttpWebResponse)HReq.GetResponse();
+                using(HResp=(HttpWebResponse)HReq.GetResponse())
                 return Convert.ToString(HResp.ContentEncoding);
 
             }catch(Exception e)
@@ -88,7 +88,7 @@ namespace Internet
             try
             {
                 HReq=(HttpWebRequest) WebRequest.Create(URL);
-                HResp=(HttpWebResponse) HReq.GetResponse();
+                using(HResp=(HttpWebResponse) HReq.GetResponse())
                 // Gives the long date and long time in the current culture, joined by " , ".
                 return Convert.ToString(HResp.LastModified.ToLongDateString()+" , "+HResp.LastModified.ToLongTimeString());
             }
@@ -117,6 +117,7 @@ namespace Internet
                 // Both times are converted to UTC before comparing, so a local TIME and the
                 // server's time line up.
                 LASTMOD=HResp.LastModified.ToUniversalTime();
+                HResp.Close();
                 NEWTIME=TIME.ToUniversalTime();
                 // A strictly later Last-Modified returns true. An equal time returns false.
                 if(DateTime.Compare(LASTMOD,NEWTIME)>0)

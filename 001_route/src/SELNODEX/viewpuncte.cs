@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Joaqs.UI;
 using System.Text;
-using AxSHDocVw;
-using mshtml;
 using System.Net;
 using System.IO;
 using System.Web;
