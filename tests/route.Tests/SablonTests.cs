@@ -35,11 +35,18 @@ namespace route.Tests
 			return (ListView)s.GetType().GetField(nume, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(s);
 		}
 
-		/// <summary>Drags vehicle row m onto point row p through the form's own mouse handlers.</summary>
-		private static void Trage(Form s, int m, int p)
+		/// <summary>
+		/// Drags vehicle row m onto point row p as Mono delivers it: the press and the release on
+		/// masini, which holds the mouse, the release over point row p (or over masini itself when
+		/// peste is false), then a move with no button over row p.
+		/// </summary>
+		private static void Trage(Form s, int m, int p, bool peste = true)
 		{
-			System.Drawing.Rectangle rm = Lista(s, "masini").GetItemRect(m), rp = Lista(s, "puncte").GetItemRect(p);
+			ListView masini = Lista(s, "masini"), puncte = Lista(s, "puncte");
+			System.Drawing.Rectangle rm = masini.GetItemRect(m), rp = puncte.GetItemRect(p);
+			System.Drawing.Point sus = peste ? masini.PointToClient(puncte.PointToScreen(new System.Drawing.Point(rp.X + 5, rp.Y + 5))) : new System.Drawing.Point(rm.X + 5, rm.Y + 5);
 			Dialogs.Raise(s, "masini_MouseDown", new MouseEventArgs(MouseButtons.Left, 1, rm.X + 5, rm.Y + 5, 0));
+			typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(masini, new object[] { new MouseEventArgs(MouseButtons.Left, 1, sus.X, sus.Y, 0) });
 			Dialogs.Raise(s, "puncte_MouseMove", new MouseEventArgs(MouseButtons.None, 0, rp.X + 5, rp.Y + 5, 0));
 		}
 
@@ -83,6 +90,7 @@ namespace route.Tests
 			var seen = Dialogs.Run(() => inc.btnSablon.PerformClick(), s =>
 			{
 				Trage(s, 0, 0);
+				Trage(s, 1, 1, false);
 				Lista(s, "puncte").Items[0].Selected = true;
 				Dialogs.Raise(s, "xpButton2_Click", EventArgs.Empty);
 				dupaDel = Randuri(Lista(s, "puncte"));

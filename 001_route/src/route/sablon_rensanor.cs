@@ -307,7 +307,7 @@ namespace route
                 this.puncte.Items.Add(new ListViewItem(new string[] { this.parinte.puncte.Items[i].SubItems[0].Text,"","","" }));
             }
             // Every control resets indm on mouse up, so a press that ends anywhere else drops the
-            // pending drag.
+            // pending drag; masini keeps it when released over puncte, as it holds the mouse there.
             this.MouseUp += new MouseEventHandler(globalMouseUp);
             addev(this);
         }
@@ -323,13 +323,14 @@ namespace route
 
         private void globalMouseUp(object sender, MouseEventArgs e)
         {
-            indm = -1;
+            if (sender != this.masini) indm = -1;
         }
 
-        // eliberez masina care tocmai a fost terminata de folosit
+        // eliberez masina care tocmai a fost terminata de folosit, afara de cazul cand e lasata peste puncte
         private void masini_MouseUp(object sender, MouseEventArgs e)
         {
-            indm = -1;
+            if (!this.puncte.RectangleToScreen(this.puncte.ClientRectangle).Contains(this.masini.PointToScreen(e.Location)))
+                indm = -1;
 
         }
 
