@@ -185,7 +185,8 @@ namespace Internet
         /// <returns>True/False if the method is successful or not.</returns>
         public bool DownloadFileWithProgress(string URL,string Location,ProgressBar pProgress)
         {
-           
+            FileStream fs=null;
+            WebResponse wes=null;
             try{
                 WebRequest wr;
                 Byte[] buffer=new Byte[999];
@@ -194,13 +195,15 @@ namespace Internet
                 string SaveLocation=Location;
                 // FileMode.Create replaces any existing file at Location. This method never checks
                 // FileExist.
-                FileStream fs=new FileStream(SaveLocation,FileMode.Create,FileAccess.Write); 
-                WebResponse wes=wr.GetResponse();
+                fs=new FileStream(SaveLocation,FileMode.Create,FileAccess.Write); 
+                wes=wr.GetResponse();
                 pProgress.Minimum=0;
                 pProgress.Value=0;
                 // The bar is measured in bytes. Convert.ToInt32 throws OverflowException above
-                // Int32.MaxValue, which sends the method to the catch and a false return.
-                pProgress.Maximum=Convert.ToInt32(wes.ContentLength);
+                // Int32.MaxValue, which sends the method to the catch and a false return. A
+                // response without a length (-1) keeps the bar's Maximum.
+                if(wes.ContentLength>=0)
+                    pProgress.Maximum=Convert.ToInt32(wes.ContentLength);
                 Stream str=wes.GetResponseStream();
                 do
                 {
@@ -227,6 +230,10 @@ namespace Internet
             }catch(Exception e){
                 mError=e.Message;
                 return false;
+            }finally{
+                // A failed request or read closes the file and the response as well.
+                if(fs!=null) fs.Close();
+                if(wes!=null) wes.Close();
             }
         }
         /// <summary>

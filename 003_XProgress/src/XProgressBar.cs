@@ -11,7 +11,8 @@ namespace  XProgress
         #region "Properties - Public"
 
         /// <summary>
-        /// This holds the pixels per unit of value and is set only by the TotalValue setter.
+        /// This holds the pixels per unit of value. The constructor, the TotalValue setter and a
+        /// resize set it.
         /// </summary>
         internal double TotalByWidth;
 
@@ -164,6 +165,7 @@ namespace  XProgress
 
 			this.mCurrentValue = 0;
 			this.mTotalValue = 100;
+			this.TotalByWidth = Convert.ToDouble(this.Width) / this.mTotalValue;
 
 			this.mDrawControlEdge = true;
 			this.mDrawPercentage  = true;
@@ -251,17 +253,19 @@ namespace  XProgress
 			while(n != mSquares)
 			{
 				// A shape is enlarged when the scaled value falls in its cell, from wid up to but
-				// not including wid + length - 1. With a 312 pixel width and 10 squares, length is
-				// 31, so a scaled value of 156 matches the sixth shape, whose cell starts at 155.
-				if((this.mBarCurrentValue >= wid) && (this.mBarCurrentValue < (wid + (length - 1))))
+				// not including wid + length; the last cell also takes the leftover pixels and the
+				// full width. With a 312 pixel width and 10 squares, length is 31, so a scaled value
+				// of 156 matches the sixth shape, whose cell starts at 155.
+				if((this.mBarCurrentValue >= wid) && ((this.mBarCurrentValue < (wid + length)) || (n == mSquares - 1)))
 				{
 					if(this.mDrawPercentage)
 					{
 						Font myFont = new Font("Arial", 8);							
 						// The text is drawn inside the loop, so it is drawn once per shape, always
 						// at the same spot near the horizontal middle. Each pass creates a new
-						// Font.
+						// Font and disposes it.
 						gr.DrawString(this.CurrentValue.ToString() + " - " + cv.ToString() + " %", myFont, brush, Convert.ToSingle(this.Width / 2 - 6), 1);
+						myFont.Dispose();
 					}
 					switch (this.DrawType)
 					{
@@ -292,6 +296,7 @@ namespace  XProgress
 					{
 						Font myFont = new Font("Arial", 8);
 						gr.DrawString(CurrentValue.ToString() + " - " + cv.ToString() + " %", myFont, brush, Convert.ToSingle(this.Width / 2 - 6), 1);
+						myFont.Dispose();
 					}
 					switch (this.DrawType)
 					{
@@ -338,8 +343,10 @@ namespace  XProgress
 
 		private void XProgressBar_Resize(object sender, EventArgs e)
 		{
-			// The cell width and centring are derived from the current Width, so the control is
-			// redrawn whenever its size changes.
+			// The cell width, the centring and the scale are derived from the current Width, so
+			// the scaled value is recomputed and the control redrawn whenever its size changes.
+			this.TotalByWidth = Convert.ToDouble(this.Width) / Convert.ToDouble(this.mTotalValue);
+			this.mBarCurrentValue = Convert.ToInt32(this.mCurrentValue * this.TotalByWidth);
 			this.Invalidate(); this.Refresh();
 		}
 

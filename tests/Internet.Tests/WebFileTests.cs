@@ -11,14 +11,15 @@ using Xunit;
 namespace Internet.Tests
 {
 	/// <summary>
-	/// webFile against an HttpListener on loopback: /file.txt is served, anything else is 404.
+	/// webFile against an HttpListener on loopback: /file.txt is served, /chunked.txt the same
+	/// without a length, anything else is 404.
 	/// </summary>
 	public class WebFileTests : IDisposable
 	{
 		private static readonly DateTime Modified = new DateTime(2024, 1, 5, 10, 30, 0, DateTimeKind.Utc);
 		private static readonly byte[] Body = Encoding.ASCII.GetBytes(new string('x', 1000));
 		private readonly HttpListener listener = new HttpListener();
-		private readonly string url, missing, file = Path.GetTempFileName();
+		private readonly string url, chunked, missing, file = Path.GetTempFileName();
 		private readonly webFile web = new webFile();
 
 		public WebFileTests()
@@ -28,6 +29,7 @@ namespace Internet.Tests
 			string root = "http://localhost:" + ((IPEndPoint)l.LocalEndpoint).Port + "/";
 			l.Stop();
 			url = root + "file.txt";
+			chunked = root + "chunked.txt";
 			missing = root + "missing.txt";
 			listener.Prefixes.Add(root);
 			listener.Start();
@@ -44,6 +46,11 @@ namespace Internet.Tests
 							c.Response.AddHeader("Content-Encoding", "identity");
 							c.Response.AddHeader("Last-Modified", Modified.ToString("R"));
 							c.Response.ContentLength64 = Body.Length;
+							c.Response.OutputStream.Write(Body, 0, Body.Length);
+						}
+						else if (c.Request.Url.AbsolutePath == "/chunked.txt")
+						{
+							c.Response.SendChunked = true;
 							c.Response.OutputStream.Write(Body, 0, Body.Length);
 						}
 						else c.Response.StatusCode = 404;
@@ -104,6 +111,17 @@ namespace Internet.Tests
 			Assert.True(web.DownloadFileWithProgress(url, file, bar));
 			Assert.Equal(Body, File.ReadAllBytes(file));
 			Assert.Equal(new[] { 1000, 1000 }, new[] { bar.Maximum, bar.Value });
+		}
+
+		[Fact]
+		public void Download_with_progress_takes_a_response_without_length_and_frees_the_file_on_failure()
+		{
+			ProgressBar bar = new ProgressBar();
+			Assert.True(web.DownloadFileWithProgress(chunked, file, bar));
+			Assert.Equal(Body, File.ReadAllBytes(file));
+			Assert.False(web.DownloadFileWithProgress(missing, file, bar));
+			Assert.Contains("404", web.Error);
+			new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
 		}
 	}
 }

@@ -55,6 +55,21 @@ namespace XProgress.Tests
 		}
 
 		[Fact]
+		public void Default_total_a_resize_and_the_full_value_select_their_shape()
+		{
+			XProgressBar bar = new XProgressBar { DrawPercentage = false };
+			// With the default total of 100, 50 scales to 156, in the sixth cell.
+			bar.CurrentValue = 50;
+			Assert.Equal(163, Runs(Draw(bar), 6)[0][0]);
+			// At 624 pixels the cells are 62 wide and 50 scales to 312, again the sixth cell (310 to 372).
+			bar.Width = 624;
+			Assert.Equal(334, Runs(Draw(bar), 6)[0][0]);
+			// The full value scales to 624, past the tenth cell's 62 pixels (558 to 620): the last shape.
+			bar.CurrentValue = 100;
+			Assert.Equal(582, Runs(Draw(bar), 6)[0][0]);
+		}
+
+		[Fact]
 		public void Fewer_than_four_squares_draw_four()
 		{
 			XProgressBar bar = new XProgressBar { DrawPercentage = false, Squares = 2 };

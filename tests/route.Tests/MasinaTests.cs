@@ -32,7 +32,6 @@ namespace route.Tests
 		[Fact]
 		public void Missing_masini_file_is_reported_and_the_list_does_not_open()
 		{
-			Write("temp/masini2.txt");
 			Form1 form = Start();
 			var seen = Dialogs.Run(() => form.masiniToolStripMenuItem.PerformClick());
 			Assert.Equal(new[] { "The masini.txt file was moved, removed or renamed unauthorised!" }, seen);
@@ -61,7 +60,7 @@ namespace route.Tests
 		public void Captions_are_translated_at_open_and_switched_back()
 		{
 			Write("config/limbaje.txt", "0\tromana", "1\tengleza");
-			Write("config/meniu.txt", "1\tm\tc\tMasina\tVehicle", "2\td\tb\tDelete\tErase", "3\tv\tb\tView\tShow");
+			Write("config/meniu.txt", "1\tm\tc\tMasina\tVehicle", "2\td\tb\tDelete\tErase", "3\tv\tb\tView\tShow", "");
 			Write("temp/masini.txt");
 			Write("temp/masini2.txt");
 			Form1 form = Start("Limbaj: engleza");

@@ -64,12 +64,26 @@ namespace route.Tests
 		[Fact]
 		public void Delete_selected_point_leaves_the_list_and_the_server_with_its_name_intact()
 		{
+			Write("temp/puncte.txt", Punct("A b+c&d=e", "Depozit", 5, 5), Punct("D2", "depozit", 20, 20));
 			puncte p = Lista();
 			p.lstPuncte.Items[0].Selected = true;
 			var seen = Dialogs.Run(() => p.btnDelete.PerformClick(), Sterge(d => { }));
 			Assert.Equal(new[] { "delpuncte", "The point was deleted" }, seen);
-			Assert.Equal(new[] { "D2", "M3", "X4" }, Nume(p));
-			Assert.Equal(new[] { "D2", "M3", "X4" }, Nume(fisier));
+			Assert.Equal(new[] { "D2" }, Nume(p));
+			Assert.Equal(new[] { "D2" }, Nume(fisier));
+		}
+
+		[Fact]
+		public void Delete_with_the_server_unreachable_says_so_and_keeps_the_rows()
+		{
+			puncte p = Lista();
+			server.Stop();
+			p.lstPuncte.Items[0].Selected = true;
+			var seen = Dialogs.Run(() => { p.btnDelete.PerformClick(); p.btnDelete.PerformClick(); },
+				Sterge(d => { }), null, Sterge(d => d.all.Checked = true), Dialogs.Yes);
+			Assert.Equal("Eroare de transmisie: the server did not delete the point(s)", seen[1]);
+			Assert.Equal(seen[1], seen[4]);
+			Assert.Equal(4, p.lstPuncte.Items.Count);
 		}
 
 		[Fact]
@@ -140,6 +154,25 @@ namespace route.Tests
 			Assert.Equal(new[] { "A b+c", "M3", "X4" }, markere(zona));
 			Assert.Contains("allpoints.push(new google.maps.LatLng(10,10))", zona);
 			Assert.Contains("polygon.setMap(map)", zona);
+		}
+
+		[Fact]
+		public void View_and_delete_by_zone_read_dot_decimals_under_a_comma_culture()
+		{
+			Write("goog/geof/Centru.txt", "0~0#0~10.5#10.5~10.5#10.5~0#0~0");
+			puncte p = Lista();
+			System.Globalization.CultureInfo cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ro-RO");
+			try
+			{
+				Dialogs.Run(() => p.btnView.PerformClick(), f => { viewpuncte v = (viewpuncte)f; v.cbx_zona.Checked = true; v.zone.SelectedItem = "Centru"; v.xpButton1.PerformClick(); });
+				string html = File.ReadAllText(Path.Combine(dir, "temp", "viewp.html"));
+				Assert.Contains("allpoints.push(new google.maps.LatLng(10.5,10.5))", html);
+				Assert.DoesNotContain("title: 'D2;", html);
+				Dialogs.Run(() => p.btnDelete.PerformClick(), Sterge(d => { d.cbx_zona.Checked = true; d.zone.SelectedItem = "Centru"; }), Dialogs.Yes);
+				Assert.Equal(new[] { "D2" }, Nume(p));
+			}
+			finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
 		}
 
 		[Fact]

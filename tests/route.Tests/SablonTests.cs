@@ -84,6 +84,24 @@ namespace route.Tests
 		}
 
 		[Fact]
+		public void Another_days_loading_file_is_kept_and_a_trip_named_inside_another_is_appended()
+		{
+			string vechi = Write("incarcare_20240105.txt", "1;Ion;a;b;c;T12;d;e;f;B-01", "2;Ion;a;b;c;T1;d;e;f;B-01");
+			inc.fisier.Text = vechi;
+			string[] puncte = null;
+			Dialogs.Run(() => inc.btnSablon.PerformClick(), s =>
+			{
+				Trage(s, 0, 0);
+				Trage(s, 1, 0);
+				puncte = Randuri(Lista(s, "puncte"));
+				Dialogs.Raise(s, "xpButton1_Click", EventArgs.Empty);
+			});
+			Assert.Equal(new[] { "P1|Ion|B-01|T12,T1", "P2|||" }, puncte);
+			Assert.Equal(2, File.ReadAllLines(vechi).Length);
+			Assert.Equal(File.ReadAllLines(vechi), File.ReadAllLines(Path.Combine(dir, "incarcare_20240105_4.txt")));
+		}
+
+		[Fact]
 		public void Save_with_nothing_assigned_says_so_and_writes_nothing()
 		{
 			string[] dupaDel = null;

@@ -7,6 +7,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Web;
+using System.Globalization;
 
 namespace SELNODEX
 {
@@ -255,8 +256,9 @@ namespace SELNODEX
 									b1=h1.Split('\t');
 									// meniu.txt column 3 holds the Romanian text and column
 									// index+3 the text in language index; a line with too few
-									// columns throws.
-									ProcessControls(this,b1[3],b1[index_limbaj+3]);
+									// columns is skipped.
+									if(b1.Length>index_limbaj+3)
+										ProcessControls(this,b1[3],b1[index_limbaj+3]);
 								}
 								l1.Close();
 							}
@@ -298,7 +300,8 @@ namespace SELNODEX
 						while((h1=l1.ReadLine())!=null)
 						{
 							b1=h1.Split('\t');
-							ProcessControls(this,b1[oldIndex+3],b1[newIndex+3]);
+							if(b1.Length>Math.Max(oldIndex,newIndex)+3)
+								ProcessControls(this,b1[oldIndex+3],b1[newIndex+3]);
 						}
 						l1.Close();
 					}
@@ -325,18 +328,18 @@ namespace SELNODEX
 					int i=0;
 					while(i<payload.Length) 
 					{
-						// Only the text between '?', '=' and '&' is URL-encoded; those separators
-						// are copied as they are, so a value containing one of them splits the
-						// form fields.
+						// The callers URL-encode their values, so '?', '=' and '&' only separate the
+						// form fields. Each piece between them is decoded and encoded again, which
+						// leaves an encoded value as it is.
 						int index=payload.IndexOfAny(reservedChars,i);
 						if(index==-1) 
 						{
-							poststring.Append(HttpUtility.UrlEncode(payload.Substring(i,payload.Length-i)));
+							poststring.Append(HttpUtility.UrlEncode(HttpUtility.UrlDecode(payload.Substring(i,payload.Length-i))));
 							break;
 						}
 						else 
 						{
-							poststring.Append(HttpUtility.UrlEncode(payload.Substring(i,index-i)));
+							poststring.Append(HttpUtility.UrlEncode(HttpUtility.UrlDecode(payload.Substring(i,index-i))));
 							poststring.Append(payload.Substring(index,1));
 							i=index+1;
 						}
@@ -354,8 +357,8 @@ namespace SELNODEX
 				}
 				response = request.GetResponse();
 				Stream stream = response.GetResponseStream();
-				// The reply is decoded as ASCII, so non-ASCII bytes do not come back intact.
-				Encoding enc = Encoding.GetEncoding("ascii");	
+				// The reply is decoded as UTF-8, so diacritics come back intact.
+				Encoding enc = Encoding.UTF8;
 				StreamReader reader = new StreamReader(stream ,enc);
 				char[]buffer = new char[256];
 				int read = reader.Read(buffer,0,256);
@@ -368,7 +371,8 @@ namespace SELNODEX
 			}
 			catch(Exception e) 
 			{
-				// Errors are turned into an HTML-shaped string, so callers never see an exception.
+				// Errors are turned into an HTML-shaped string, so callers never see an exception;
+				// eroare() tells it from the server's answer.
 				tosend="<html><body>\r\n"+e.ToString()+"\r\nEroare de transmisie</body></html>";
 			}
 			finally 
@@ -376,6 +380,17 @@ namespace SELNODEX
 				if(response!=null)response.Close();
 			}
 			return tosend;
+		}
+
+		/// <summary>
+		/// True, after telling the user, when postPage returned its error page: the server was not
+		/// reached or refused the request, so it deleted nothing.
+		/// </summary>
+		private bool eroare(string raspuns)
+		{
+			if(!raspuns.EndsWith("\r\nEroare de transmisie</body></html>")) return false;
+			MessageBox.Show("Eroare de transmisie: the server did not delete the point(s)");
+			return true;
 		}
 
 		/// <summary>
@@ -444,10 +459,11 @@ namespace SELNODEX
 					{
 						// Columns 0, 1, 9 and 10 of the row are sent as nume, cod, idf and idu;
 						// only the first selected row is deleted.
-						string[] pl0=new string[]{"nume=",parinte1.lstPuncte.SelectedItems[0].SubItems[0].Text,"&cod=",parinte1.lstPuncte.SelectedItems[0].SubItems[1].Text,"&idf=",parinte1.lstPuncte.SelectedItems[0].SubItems[9].Text,"&idu=",parinte1.lstPuncte.SelectedItems[0].SubItems[10].Text};
+						string[] pl0=new string[]{"nume=",HttpUtility.UrlEncode(parinte1.lstPuncte.SelectedItems[0].SubItems[0].Text),"&cod=",HttpUtility.UrlEncode(parinte1.lstPuncte.SelectedItems[0].SubItems[1].Text),"&idf=",HttpUtility.UrlEncode(parinte1.lstPuncte.SelectedItems[0].SubItems[9].Text),"&idu=",HttpUtility.UrlEncode(parinte1.lstPuncte.SelectedItems[0].SubItems[10].Text)};
 						response=postPage("http://"+parinte1.parinte.server+"/gps/delpuncte.php",string.Concat(pl0));
-						// The row is removed whatever the server answered; postPage returns an
-						// error page instead of throwing.
+						// The row is removed only once the server has answered; postPage returns
+						// an error page instead of throwing.
+						if(eroare(response)) return;
 						parinte1.lstPuncte.Items.RemoveAt(parinte1.lstPuncte.SelectedIndices[0]);
 						MessageBox.Show("The point was deleted");
 					}
@@ -458,10 +474,10 @@ namespace SELNODEX
 						"My Application", MessageBoxButtons.YesNo, 
 						MessageBoxIcon.Question) == DialogResult.Yes)
 					{
-						// The local list is cleared before the request is sent, so a failed post
-						// still empties the view.
-						parinte1.lstPuncte.Items.Clear();
+						// The local list is cleared only once the server has answered.
 						response=postPage("http://"+parinte1.parinte.server+"/gps/delpuncte.php","toate=1&idf="+parinte1.id_firma+"&idu="+parinte1.id_user);
+						if(eroare(response)) return;
+						parinte1.lstPuncte.Items.Clear();
 						MessageBox.Show("All points was deleted");
 					}
 				}
@@ -476,13 +492,14 @@ namespace SELNODEX
 						"My Application", MessageBoxButtons.YesNo, 
 						MessageBoxIcon.Question) == DialogResult.Yes)
 					{
+						response=postPage("http://"+parinte1.parinte.server+"/gps/delpuncte.php","tip="+HttpUtility.UrlEncode(this.tipuri.Text.ToLower())+"&idf="+parinte1.id_firma+"&idu="+parinte1.id_user);
+						if(eroare(response)) return;
 						for(int i=parinte1.lstPuncte.Items.Count-1;i>=0;i--)
 						{
 							// Type matching is case-insensitive on column 6; the server gets the
 							// lowercased type name.
 							if(parinte1.lstPuncte.Items[i].SubItems[6].Text.ToLower()==this.tipuri.Text.ToLower()) parinte1.lstPuncte.Items.RemoveAt(i);
 						}
-						response=postPage("http://"+parinte1.parinte.server+"/gps/delpuncte.php","tip="+this.tipuri.Text.ToLower()+"&idf="+parinte1.id_firma+"&idu="+parinte1.id_user);
 						MessageBox.Show("All points of "+this.tipuri.Text+" type was deleted");
 					}
 				}
@@ -506,16 +523,21 @@ namespace SELNODEX
 							string l=fi.ReadLine();
 							fi.Close();
 							// The zone outline is the file's first line, vertices separated by '#'
-							// and each written as x~y; parsing uses the current culture's number
-							// format.
+							// and each written as x~y with '.' decimals, read in the invariant
+							// culture.
 							string[] sp=l.Split('#');
 							xpoligon=new double[sp.Length];
 							ypoligon=new double[sp.Length];
 							for(int k=0;k<sp.Length;k++)
 							{
-								xpoligon[k]=double.Parse(sp[k].Split('~')[0]);
-								ypoligon[k]=double.Parse(sp[k].Split('~')[1]);
+								xpoligon[k]=double.Parse(sp[k].Split('~')[0], CultureInfo.InvariantCulture);
+								ypoligon[k]=double.Parse(sp[k].Split('~')[1], CultureInfo.InvariantCulture);
 							}
+						}
+						else
+						{
+							MessageBox.Show("Nu exista conturul zonei "+this.zone.Text+"!");
+							return;
 						}
 						// Walking backwards keeps the remaining indices valid while items are
 						// removed with RemoveAt.
@@ -524,18 +546,17 @@ namespace SELNODEX
 							double[] pb=new double[2];
 							// Columns 7 and 8 of each list row hold the point's x and y, matching
 							// the x~y order of the zone file.
-							pb[0]=double.Parse(parinte1.lstPuncte.Items[i].SubItems[7].Text);
-							pb[1]=double.Parse(parinte1.lstPuncte.Items[i].SubItems[8].Text);
+							pb[0]=double.Parse(parinte1.lstPuncte.Items[i].SubItems[7].Text, CultureInfo.InvariantCulture);
+							pb[1]=double.Parse(parinte1.lstPuncte.Items[i].SubItems[8].Text, CultureInfo.InvariantCulture);
 							ss=pvsp(pb,xpoligon,ypoligon);
-							// pvsp never returns 0, so only 1 (inside) deletes. If the zone file
-							// is missing the arrays stay null, pvsp returns -1, and nothing is
-							// removed.
+							// pvsp never returns 0, so only 1 (inside) deletes.
 							if(ss==1 || ss==0)
 							{
-								// One request per point, so a large zone sends many posts; the
-								// server reply is kept but not checked.
-								string[] pl0=new string[]{"nume=",parinte1.lstPuncte.Items[i].SubItems[0].Text,"&cod=",parinte1.lstPuncte.Items[i].SubItems[1].Text,"&idf=",parinte1.lstPuncte.Items[i].SubItems[9].Text,"&idu=",parinte1.lstPuncte.Items[i].SubItems[10].Text};
+								// One request per point, so a large zone sends many posts; a
+								// failed one stops there and keeps the rows not yet deleted.
+								string[] pl0=new string[]{"nume=",HttpUtility.UrlEncode(parinte1.lstPuncte.Items[i].SubItems[0].Text),"&cod=",HttpUtility.UrlEncode(parinte1.lstPuncte.Items[i].SubItems[1].Text),"&idf=",HttpUtility.UrlEncode(parinte1.lstPuncte.Items[i].SubItems[9].Text),"&idu=",HttpUtility.UrlEncode(parinte1.lstPuncte.Items[i].SubItems[10].Text)};
 								response=postPage("http://"+parinte1.parinte.server+"/gps/delpuncte.php",string.Concat(pl0));
+								if(eroare(response)) return;
 								parinte1.lstPuncte.Items.RemoveAt(i);
 							}
 						}
@@ -553,8 +574,9 @@ namespace SELNODEX
 						MessageBox.Show("You have no item selected");
 						return;
 					}
-					string[] pl0=new string[]{"nume=",parinte2.lstPuncte.SelectedItems[0].SubItems[0].Text,"&cod=",parinte2.lstPuncte.SelectedItems[0].SubItems[1].Text,"&idf=",parinte2.lstPuncte.SelectedItems[0].SubItems[9].Text,"&idu=",parinte2.lstPuncte.SelectedItems[0].SubItems[10].Text};
+					string[] pl0=new string[]{"nume=",HttpUtility.UrlEncode(parinte2.lstPuncte.SelectedItems[0].SubItems[0].Text),"&cod=",HttpUtility.UrlEncode(parinte2.lstPuncte.SelectedItems[0].SubItems[1].Text),"&idf=",HttpUtility.UrlEncode(parinte2.lstPuncte.SelectedItems[0].SubItems[9].Text),"&idu=",HttpUtility.UrlEncode(parinte2.lstPuncte.SelectedItems[0].SubItems[10].Text)};
 					response=postPage("http://"+parinte2.parinte.server+"/gps/delpuncte_speciale.php",string.Concat(pl0));
+					if(eroare(response)) return;
 					parinte2.lstPuncte.Items.RemoveAt(parinte2.lstPuncte.SelectedIndices[0]);
 					MessageBox.Show("The point was deleted");
 				}
@@ -564,8 +586,9 @@ namespace SELNODEX
 						"My Application", MessageBoxButtons.YesNo, 
 						MessageBoxIcon.Question) == DialogResult.Yes)
 					{
-						parinte2.lstPuncte.Items.Clear();
 						response=postPage("http://"+parinte2.parinte.server+"/gps/delpuncte_speciale.php","toate=1&idf="+parinte2.id_firma+"&idu="+parinte2.id_user);
+						if(eroare(response)) return;
+						parinte2.lstPuncte.Items.Clear();
 						MessageBox.Show("All points was deleted");
 					}
 				}
@@ -580,11 +603,12 @@ namespace SELNODEX
 						"My Application", MessageBoxButtons.YesNo, 
 						MessageBoxIcon.Question) == DialogResult.Yes)
 					{
+						response=postPage("http://"+parinte2.parinte.server+"/gps/delpuncte_speciale.php","tip="+HttpUtility.UrlEncode(this.tipuri.Text.ToLower())+"&idf="+parinte2.id_firma+"&idu="+parinte2.id_user);
+						if(eroare(response)) return;
 						for(int i=parinte2.lstPuncte.Items.Count-1;i>=0;i--)
 						{
 							if(parinte2.lstPuncte.Items[i].SubItems[6].Text.ToLower()==this.tipuri.Text.ToLower()) parinte2.lstPuncte.Items.RemoveAt(i);
 						}
-						response=postPage("http://"+parinte2.parinte.server+"/gps/delpuncte_speciale.php","tip="+this.tipuri.Text.ToLower()+"&idf="+parinte2.id_firma+"&idu="+parinte2.id_user);
 						MessageBox.Show("All points of "+this.tipuri.Text+" type was deleted");
 					}
 				}
@@ -612,20 +636,26 @@ namespace SELNODEX
 							ypoligon=new double[sp.Length];
 							for(int k=0;k<sp.Length;k++)
 							{
-								xpoligon[k]=double.Parse(sp[k].Split('~')[0]);
-								ypoligon[k]=double.Parse(sp[k].Split('~')[1]);
+								xpoligon[k]=double.Parse(sp[k].Split('~')[0], CultureInfo.InvariantCulture);
+								ypoligon[k]=double.Parse(sp[k].Split('~')[1], CultureInfo.InvariantCulture);
 							}
+						}
+						else
+						{
+							MessageBox.Show("Nu exista conturul zonei "+this.zone.Text+"!");
+							return;
 						}
 						for(int i=parinte2.lstPuncte.Items.Count-1;i>=0;i--)
 						{
 							double[] pb=new double[2];
-							pb[0]=double.Parse(parinte2.lstPuncte.Items[i].SubItems[7].Text);
-							pb[1]=double.Parse(parinte2.lstPuncte.Items[i].SubItems[8].Text);
+							pb[0]=double.Parse(parinte2.lstPuncte.Items[i].SubItems[7].Text, CultureInfo.InvariantCulture);
+							pb[1]=double.Parse(parinte2.lstPuncte.Items[i].SubItems[8].Text, CultureInfo.InvariantCulture);
 							ss=pvsp(pb,xpoligon,ypoligon);
 							if(ss==1 || ss==0)
 							{
-								string[] pl0=new string[]{"nume=",parinte2.lstPuncte.Items[i].SubItems[0].Text,"&cod=",parinte2.lstPuncte.Items[i].SubItems[1].Text,"&idf=",parinte2.lstPuncte.Items[i].SubItems[9].Text,"&idu=",parinte2.lstPuncte.Items[i].SubItems[10].Text};
+								string[] pl0=new string[]{"nume=",HttpUtility.UrlEncode(parinte2.lstPuncte.Items[i].SubItems[0].Text),"&cod=",HttpUtility.UrlEncode(parinte2.lstPuncte.Items[i].SubItems[1].Text),"&idf=",HttpUtility.UrlEncode(parinte2.lstPuncte.Items[i].SubItems[9].Text),"&idu=",HttpUtility.UrlEncode(parinte2.lstPuncte.Items[i].SubItems[10].Text)};
 								response=postPage("http://"+parinte2.parinte.server+"/gps/delpuncte_speciale.php",string.Concat(pl0));
+								if(eroare(response)) return;
 								parinte2.lstPuncte.Items.RemoveAt(i);
 							}
 						}

@@ -259,8 +259,9 @@ namespace SELNODEX
 										// Column 3 of meniu.txt holds the Romanian text; column
 										// index+3 holds the translation. Every control, menu item
 										// and list column whose text equals the Romanian text is
-										// replaced.
-										ProcessControls(this,spl[3],spl[index_limbaj+3]);									
+										// replaced. A shorter line, such as a blank one, is skipped.
+										if(spl.Length>index_limbaj+3)
+											ProcessControls(this,spl[3],spl[index_limbaj+3]);									
 									}
 									sr2.Close();
 								}
@@ -305,7 +306,8 @@ namespace SELNODEX
 								spl=sss.Split('\t');
 								// Swaps from the old language's column to the new one. This works
 								// only if the texts shown now exactly equal the old column.
-								ProcessControls(this,spl[oldLindex+3],spl[newLindex+3]);									
+								if(spl.Length>Math.Max(oldLindex,newLindex)+3)
+									ProcessControls(this,spl[oldLindex+3],spl[newLindex+3]);									
 							}
 							sr2.Close();
 						}
@@ -357,8 +359,8 @@ namespace SELNODEX
                 }
                 response = request.GetResponse();
                 Stream responseStream = response.GetResponseStream();
-                // The response is decoded as ASCII, so any non-ASCII bytes come out as '?'.
-                Encoding encoding = Encoding.GetEncoding("ascii");
+                // The response is decoded as UTF-8, so diacritics come back intact.
+                Encoding encoding = Encoding.UTF8;
 
                 StreamReader sr = new StreamReader(responseStream, encoding);
                 char[] buffer = new char[256];
@@ -490,11 +492,10 @@ namespace SELNODEX
 					y=new double[pts.Length];
 					for(int h=0;h<pts.Length;h++)
 					{
-						// These parses use the current culture, but the marker coordinates below
-						// are parsed with the invariant culture. On a comma-decimal system the
-						// outline and the points are read differently.
-						x[h]=double.Parse(pts[h].Split('~')[0]);
-						y[h]=double.Parse(pts[h].Split('~')[1]);						
+						// The files keep '.' decimals, so these parses use the invariant culture,
+						// as the marker coordinates below do.
+						x[h]=double.Parse(pts[h].Split('~')[0], CultureInfo.InvariantCulture);
+						y[h]=double.Parse(pts[h].Split('~')[1], CultureInfo.InvariantCulture);						
 					}
 				}
 				for(int h=0;h<parinte.lstPuncte.Items.Count;h++)
@@ -502,8 +503,8 @@ namespace SELNODEX
                     double[] punct = new double[2];
 					// Columns 7 and 8 of the point list supply the two coordinates. A non-numeric
 					// cell throws here and ends the whole click.
-					punct[0]=double.Parse(parinte.lstPuncte.Items[h].SubItems[7].Text);
-					punct[1]=double.Parse(parinte.lstPuncte.Items[h].SubItems[8].Text);
+					punct[0]=double.Parse(parinte.lstPuncte.Items[h].SubItems[7].Text, CultureInfo.InvariantCulture);
+					punct[1]=double.Parse(parinte.lstPuncte.Items[h].SubItems[8].Text, CultureInfo.InvariantCulture);
 
 
 					ret=pvsp(punct,x,y);
@@ -559,11 +560,10 @@ namespace SELNODEX
 					{
 						for(int n=0;n<x.Length;n++)
 						{
-							// Outline vertices are written with the current culture's ToString().
-							// A comma decimal separator would split each value into extra LatLng
-							// arguments.
-							sw.Write("\n\tallpoints.push(new google.maps.LatLng("+x[n].ToString()+","+y[n].ToString()+"));\n"+
-								"\tlatlngbounds.extend(new google.maps.LatLng("+x[n].ToString()+","+y[n].ToString()+"));\n");
+							// Outline vertices are written with the invariant culture, so a comma
+							// decimal separator never splits a value into extra LatLng arguments.
+							sw.Write("\n\tallpoints.push(new google.maps.LatLng("+x[n].ToString(CultureInfo.InvariantCulture)+","+y[n].ToString(CultureInfo.InvariantCulture)+"));\n"+
+								"\tlatlngbounds.extend(new google.maps.LatLng("+x[n].ToString(CultureInfo.InvariantCulture)+","+y[n].ToString(CultureInfo.InvariantCulture)+"));\n");
 							sw.Flush();
 						}
 						sw.Write("\n\tpolygon = new google.maps.Polygon({path: allpoints, strokeColor: '#0000ff', strokeOpacity: 0.5, strokeWeight: 3, fillColor: '#00FF00', fillOpacity: 0.35 });\n" +

@@ -60,6 +60,7 @@ namespace Route
 
         void geocodeService_GeocodeCompleted(object sender, GeocodeCompletedEventArgs e)
         {
+            if (e.Error != null) { MessageBox.Show(e.Error.Message); return; }
             GeocodeResult result = e.Result.Results.OrderBy(r => (int)r.Confidence).FirstOrDefault();
             if (result != null)
             {
@@ -80,6 +81,7 @@ namespace Route
         {
             RouteResult rResult = new RouteResult();
 
+            if (e.Error != null) { MessageBox.Show(e.Error.Message); return; }
             rResult = e.Result.Result;
 
             if (rResult == null)

@@ -36,7 +36,8 @@ namespace route
 				{
 					string[] s = linie.Split('\t');
 					// Each line of masini.txt must hold at least 18 tab-separated fields; a
-					// shorter line throws IndexOutOfRangeException and the form never opens.
+					// shorter line, such as a blank one, is skipped.
+					if (s.Length < 18) continue;
 					lst_masini.Items.Add(new ListViewItem(new string[] { s[0], s[1], s[2], s[3], s[4], s[5], s[6], s[7], s[8], s[9], s[10], s[11], s[12], s[13], s[14], s[15], s[16], s[17] }));
 				}
 				str.Close();
@@ -44,9 +45,9 @@ namespace route
 			else
 			{
 				MessageBox.Show("The masini.txt file was moved, removed or renamed unauthorised!");
-				// Close() does not stop the constructor, so the second file is still read; a
-				// missing masini2.txt shows a second message.
+				// Close() disposes the form but does not stop the constructor, so it returns here.
 				Close();
+				return;
 			}
 			if (File.Exists(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "temp" + Path.DirectorySeparatorChar + "masini2.txt"))
 			{
@@ -55,6 +56,7 @@ namespace route
 				while ((linie = str.ReadLine()) != null)
 				{
 					string[] s = linie.Split('\t');
+					if (s.Length < 18) continue;
 					bool adauga = true;
 					for (int i = 0; i < lst_masini.Items.Count; i++)
 					{
@@ -188,8 +190,9 @@ namespace route
 									{
 										s2 = linie3.Split('\t');
 										// meniu.txt keeps the Romanian caption in column 3 and
-										// language n in column n+3; a shorter line throws.
-										ProcessControls(this, s2[3], s2[index_limbaj + 3]);
+										// language n in column n+3; a shorter line is skipped.
+										if (s2.Length > index_limbaj + 3)
+											ProcessControls(this, s2[3], s2[index_limbaj + 3]);
 									}
 									str3.Close();
 								}
@@ -235,7 +238,8 @@ namespace route
 							while ((linie3 = str3.ReadLine()) != null)
 							{
 								s2 = linie3.Split('\t');
-								ProcessControls(this, s2[old_i + 3], s2[new_i + 3]);
+								if (s2.Length > Math.Max(old_i, new_i) + 3)
+									ProcessControls(this, s2[old_i + 3], s2[new_i + 3]);
 							}
 							str3.Close();
 						}

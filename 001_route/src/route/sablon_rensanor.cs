@@ -376,7 +376,7 @@ namespace route
                                         this.puncte.Items[indp].SubItems[2].Text == this.masini.Items[indm].SubItems[0].Text
                                        )
                                     {
-                                        if (this.puncte.Items[indp].SubItems[3].Text.IndexOf(this.masini.Items[indm].SubItems[2].Text) < 0)
+                                        if (Array.IndexOf(this.puncte.Items[indp].SubItems[3].Text.Split(','), this.masini.Items[indm].SubItems[2].Text) < 0)
                                             this.puncte.Items[indp].SubItems[3].Text += "," + this.masini.Items[indm].SubItems[2].Text;
                                     }
                                 }
@@ -509,11 +509,11 @@ namespace route
             // generez fisierul txt necesar pt importul propriu zis
             string lklk = this.parinte.fisier.Text;
             string filetxt = lklk;
-            string incf = "incarcare_" + sd+".txt";
-            // The import file name comes from the loading file name, with _<n> added before .txt.
-            // For example, incarcare_20240105.txt with template 4 becomes
-            // incarcare_20240105_4.txt.
-            string fn=filetxt.Replace(incf, "incarcare_"+sd+"_"+(sd2+1)+".txt");
+            string incf = Path.GetFileName(filetxt);
+            // The import file name comes from the loading file name, with _<n> added before .txt,
+            // so it never equals the loading file. For example, incarcare_20240105.txt with
+            // template 4 becomes incarcare_20240105_4.txt.
+            string fn=filetxt.Replace(incf, Path.GetFileNameWithoutExtension(incf)+"_"+(sd2+1)+".txt");
             StreamWriter sw = File.CreateText(fn);
             
             try
@@ -556,6 +556,7 @@ namespace route
                             break;
                     }
                 }
+                sr.Close();
                 sw.Close();
                 sw.Dispose();
             }
