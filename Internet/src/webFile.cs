@@ -32,7 +32,7 @@ namespace Internet
             {
                 HReq = (HttpWebRequest)WebRequest.Create(URL);
                 using (HResp = (HttpWebResponse)HReq.GetResponse())
-                return Convert.ToString(HResp.ContentLength.ToString());
+                return HResp.ContentLength.ToString();
             }
             catch(Exception e)
             {
@@ -52,7 +52,7 @@ namespace Internet
             {
                 HReq=(HttpWebRequest)WebRequest.Create(URL);
                 using(HResp=(HttpWebResponse)HReq.GetResponse())
-                return Convert.ToString(HResp.ContentType.ToString());
+                return HResp.ContentType.ToString();
             }catch(Exception e)
             {
                 mError=e.Message;
@@ -70,7 +70,7 @@ namespace Internet
             {
                 HReq=(HttpWebRequest)WebRequest.Create(URL);
                 using(HResp=(HttpWebResponse)HReq.GetResponse())
-                return Convert.ToString(HResp.ContentEncoding);
+                return HResp.ContentEncoding;
 
             }catch(Exception e)
             {
@@ -90,7 +90,7 @@ namespace Internet
                 HReq=(HttpWebRequest) WebRequest.Create(URL);
                 using(HResp=(HttpWebResponse) HReq.GetResponse())
                 // Gives the long date and long time in the current culture, joined by " , ".
-                return Convert.ToString(HResp.LastModified.ToLongDateString()+" , "+HResp.LastModified.ToLongTimeString());
+                return HResp.LastModified.ToLongDateString()+" , "+HResp.LastModified.ToLongTimeString();
             }
             catch(Exception e)
             {
@@ -112,13 +112,11 @@ namespace Internet
             {
                 HReq=(HttpWebRequest)WebRequest.Create(URL);
                 HResp=(HttpWebResponse)HReq.GetResponse();
-                DateTime LASTMOD=new DateTime();
-                DateTime NEWTIME=new DateTime();
                 // Both times are converted to UTC before comparing, so a local TIME and the
                 // server's time line up.
-                LASTMOD=HResp.LastModified.ToUniversalTime();
+                DateTime LASTMOD=HResp.LastModified.ToUniversalTime();
                 HResp.Close();
-                NEWTIME=TIME.ToUniversalTime();
+                DateTime NEWTIME=TIME.ToUniversalTime();
                 // A strictly later Last-Modified returns true. An equal time returns false.
                 if(DateTime.Compare(LASTMOD,NEWTIME)>0)
                     return true;
@@ -192,10 +190,9 @@ namespace Internet
                 Byte[] buffer=new Byte[999];
                 wr=WebRequest.Create(URL);
                 int n;
-                string SaveLocation=Location;
                 // FileMode.Create replaces any existing file at Location. This method never checks
                 // FileExist.
-                fs=new FileStream(SaveLocation,FileMode.Create,FileAccess.Write); 
+                fs=new FileStream(Location,FileMode.Create,FileAccess.Write); 
                 wes=wr.GetResponse();
                 pProgress.Minimum=0;
                 pProgress.Value=0;

@@ -140,11 +140,9 @@ namespace  XProgress
                      * 
                     */
 
-				double d = Convert.ToDouble(this.Width);
-				double i =Convert.ToDouble(this.TotalValue);
 				// This gives pixels per unit of value. A 312 pixel width and a total of 100 give
 				// 3.12, so a current value of 50 scales to 156.
-				this.TotalByWidth = d / i;
+				this.TotalByWidth = Convert.ToDouble(this.Width) / this.TotalValue;
 				this.Invalidate();
 				this.Refresh();            
 			}
@@ -226,37 +224,37 @@ namespace  XProgress
 
 			int n;
 			int length;
-			int wid;			
-			int wid1;
-			int hei;
+			int cellLeft;			
+			int left;
+			int top;
 
-			int cv;
+			int percent;
 			
 			n		= 0;
 			// Squares is never below 4, so this divisor is never zero. The cell width truncates,
 			// so any leftover pixels at the right stay empty. For example, 312 / 10 = 31 leaves 2
 			// pixels.
 			length = this.Width / this.mSquares;
-			wid		 = 0 ;
+			cellLeft		 = 0 ;
 
 			SolidBrush brush = new SolidBrush(this.ElemenetColor);
 			Pen pen = new Pen(this.ElemenetColor);
 
 			// This is the left offset that centres a shape in its cell. With length 31 and width
 			// 8, it is 15 - 4 = 11.
-			wid1 = (length / 2) - (mElementWidth / 2);
-			hei = (this.Height / 2) - (mElementHeight / 2);
+			left = (length / 2) - (mElementWidth / 2);
+			top = (this.Height / 2) - (mElementHeight / 2);
 			// This uses integer division, so the percentage is truncated. A value of 33 out of 200
 			// gives 16, not 16.5.
-			cv = Convert.ToInt32((this.CurrentValue * 100) / this.mTotalValue);
+			percent = (this.CurrentValue * 100) / this.mTotalValue;
 
 			while(n != mSquares)
 			{
-				// A shape is enlarged when the scaled value falls in its cell, from wid up to but
-				// not including wid + length; the last cell also takes the leftover pixels and the
-				// full width. With a 312 pixel width and 10 squares, length is 31, so a scaled value
-				// of 156 matches the sixth shape, whose cell starts at 155.
-				if((this.mBarCurrentValue >= wid) && ((this.mBarCurrentValue < (wid + length)) || (n == mSquares - 1)))
+				// A shape is enlarged when the scaled value falls in its cell, from cellLeft up to
+				// but not including cellLeft + length; the last cell also takes the leftover pixels
+				// and the full width. With a 312 pixel width and 10 squares, length is 31, so a
+				// scaled value of 156 matches the sixth shape, whose cell starts at 155.
+				if((this.mBarCurrentValue >= cellLeft) && ((this.mBarCurrentValue < (cellLeft + length)) || (n == mSquares - 1)))
 				{
 					if(this.mDrawPercentage)
 					{
@@ -264,7 +262,7 @@ namespace  XProgress
 						// The text is drawn inside the loop, so it is drawn once per shape, always
 						// at the same spot near the horizontal middle. Each pass creates a new
 						// Font and disposes it.
-						gr.DrawString(this.CurrentValue.ToString() + " - " + cv.ToString() + " %", myFont, brush, Convert.ToSingle(this.Width / 2 - 6), 1);
+						gr.DrawString(this.CurrentValue.ToString() + " - " + percent.ToString() + " %", myFont, brush, this.Width / 2 - 6, 1);
 						myFont.Dispose();
 					}
 					switch (this.DrawType)
@@ -272,21 +270,21 @@ namespace  XProgress
 						case DrawType1.CircelFilled :							
 							// The enlarged shape grows by 2 pixels on each side, keeping the same
 							// centre. Circle and CircelFilled are both filled when enlarged.
-							gr.FillEllipse(brush, wid1 - 2, hei - 2, mElementWidth + 4, mElementHeight + 4);
+							gr.FillEllipse(brush, left - 2, top - 2, mElementWidth + 4, mElementHeight + 4);
 						break;
 
 						case DrawType1.Circle:
-							gr.FillEllipse(brush,wid1 - 2, hei - 2,mElementWidth + 4, mElementHeight + 4);
+							gr.FillEllipse(brush,left - 2, top - 2,mElementWidth + 4, mElementHeight + 4);
 						break;
 
 						case DrawType1.SquareFilled:
 							// Enlarged squares grow by 3 pixels on each side. Square and
 							// SquareFilled are both filled when enlarged.
-							gr.FillRectangle(brush,wid1 - 3, hei - 3, mElementWidth + 6, mElementHeight + 6);
+							gr.FillRectangle(brush,left - 3, top - 3, mElementWidth + 6, mElementHeight + 6);
 						break;
 
 						case DrawType1.Square:
-							gr.FillRectangle(brush,wid1 - 3, hei - 3, mElementWidth + 6, mElementHeight + 6);
+							gr.FillRectangle(brush,left - 3, top - 3, mElementWidth + 6, mElementHeight + 6);
 						break;
 					}
 				} 
@@ -295,34 +293,34 @@ namespace  XProgress
 					if(this.mDrawPercentage)
 					{
 						Font myFont = new Font("Arial", 8);
-						gr.DrawString(CurrentValue.ToString() + " - " + cv.ToString() + " %", myFont, brush, Convert.ToSingle(this.Width / 2 - 6), 1);
+						gr.DrawString(CurrentValue.ToString() + " - " + percent.ToString() + " %", myFont, brush, this.Width / 2 - 6, 1);
 						myFont.Dispose();
 					}
 					switch (this.DrawType)
 					{
 						case DrawType1.CircelFilled :							
-							gr.FillEllipse(brush,wid1, hei, mElementWidth, mElementHeight);
+							gr.FillEllipse(brush,left, top, mElementWidth, mElementHeight);
 							break;
 
 						case DrawType1.Circle:
 							// Unfilled shapes are outlined with the pen, and the filled shapes use
 							// the brush.
-							gr.DrawEllipse(pen, wid1, hei,mElementWidth, mElementHeight);
+							gr.DrawEllipse(pen, left, top,mElementWidth, mElementHeight);
 							break;
 
 						case DrawType1.SquareFilled:
-							gr.FillRectangle(brush,wid1, hei, mElementWidth, mElementHeight);
+							gr.FillRectangle(brush,left, top, mElementWidth, mElementHeight);
 							break;
 
 						case DrawType1.Square:
-							gr.DrawRectangle(pen, wid1, hei, mElementWidth, mElementHeight);
+							gr.DrawRectangle(pen, left, top, mElementWidth, mElementHeight);
 							break;
 					}
 				}
 				// Both the drawing position and the cell start move one cell to the right
 				// together, so each shape stays centred in its cell.
-				wid1 = wid1 + length;
-				wid = wid + length;					
+				left = left + length;
+				cellLeft = cellLeft + length;					
 				n = n + 1;
 			}
 			brush.Dispose();
@@ -345,7 +343,7 @@ namespace  XProgress
 		{
 			// The cell width, the centring and the scale are derived from the current Width, so
 			// the scaled value is recomputed and the control redrawn whenever its size changes.
-			this.TotalByWidth = Convert.ToDouble(this.Width) / Convert.ToDouble(this.mTotalValue);
+			this.TotalByWidth = Convert.ToDouble(this.Width) / this.mTotalValue;
 			this.mBarCurrentValue = Convert.ToInt32(this.mCurrentValue * this.TotalByWidth);
 			this.Invalidate(); this.Refresh();
 		}
