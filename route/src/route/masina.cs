@@ -253,74 +253,74 @@ namespace route
 			// MultiSelect is off, so only the first selected row can be the one opened.
 			if (lst_masini.SelectedItems.Count > 0)
 			{
-				detcar odd = new detcar(this);
-				odd.car.Text = lst_masini.SelectedItems[0].SubItems[0].Text;
+				detcar frm = new detcar(this);
+				frm.car.Text = lst_masini.SelectedItems[0].SubItems[0].Text;
 				// Values are split on '.' into whole and fractional parts, so "12.5" fills intton
 				// with "12" and decton with "5"; text without a dot leaves the fractional box
 				// untouched.
 				string[] s = lst_masini.SelectedItems[0].SubItems[1].Text.Split('.');
-				odd.intton.Text = s[0];
-				if (s.Length > 1) odd.decton.Text = s[1];
+				frm.intton.Text = s[0];
+				if (s.Length > 1) frm.decton.Text = s[1];
 				string[] s2 = lst_masini.SelectedItems[0].SubItems[2].Text.Split('.');
-				odd.intvol.Text = s2[0];
-				if (s2.Length > 1) odd.decvol.Text = s2[1];
+				frm.intvol.Text = s2[0];
+				if (s2.Length > 1) frm.decvol.Text = s2[1];
 
 				// Subitem indexes follow the column order set in the designer, not the header
 				// field names: 15 is Tmin/com, 16 Vmin/com, 9 to 11 the pkg, pdm3 and ploc prices.
 				string[] s12 = lst_masini.SelectedItems[0].SubItems[15].Text.Split('.');
-				odd.inttmin.Text = s12[0];
-				if (s12.Length > 1) odd.dectmin.Text = s12[1];
+				frm.inttmin.Text = s12[0];
+				if (s12.Length > 1) frm.dectmin.Text = s12[1];
 				string[] s13 = lst_masini.SelectedItems[0].SubItems[16].Text.Split('.');
-				odd.intvmin.Text = s13[0];
-				if (s13.Length > 1) odd.decvmin.Text = s13[1];
+				frm.intvmin.Text = s13[0];
+				if (s13.Length > 1) frm.decvmin.Text = s13[1];
 
 				string[] s3 = lst_masini.SelectedItems[0].SubItems[9].Text.Split('.');
-				odd.intpkg.Text = s3[0];
-				if (s3.Length > 1) odd.decpkg.Text = s3[1];
+				frm.intpkg.Text = s3[0];
+				if (s3.Length > 1) frm.decpkg.Text = s3[1];
 				string[] s4 = lst_masini.SelectedItems[0].SubItems[10].Text.Split('.');
-				odd.intpdm3.Text = s4[0];
-				if (s4.Length > 1) odd.decpdm3.Text = s4[1];
+				frm.intpdm3.Text = s4[0];
+				if (s4.Length > 1) frm.decpdm3.Text = s4[1];
 				string[] s5 = lst_masini.SelectedItems[0].SubItems[11].Text.Split('.');
-				odd.intploc.Text = s5[0];
-				if (s5.Length > 1) odd.decploc.Text = s5[1];
+				frm.intploc.Text = s5[0];
+				if (s5.Length > 1) frm.decploc.Text = s5[1];
 				// The price field holds two values joined by '~', for example "1.20~15.5" gives 1
 				// and 20 per km and 15 and 5 per hour; the part after '~' is optional.
 				string[] s6 = lst_masini.SelectedItems[0].SubItems[12].Text.Split('~');
 				string[] s6a = s6[0].Split('.');
-				odd.intpkm.Text = s6a[0];
-				if (s6a.Length > 1) odd.decpkm.Text = s6a[1];
+				frm.intpkm.Text = s6a[0];
+				if (s6a.Length > 1) frm.decpkm.Text = s6a[1];
 				if (s6.Length > 1)
 				{
 					string[] s6b = s6[1].Split('.');
-					odd.intpora.Text = s6b[0];
-					if (s6b.Length > 1) odd.decpora.Text = s6b[1];
+					frm.intpora.Text = s6b[0];
+					if (s6b.Length > 1) frm.decpora.Text = s6b[1];
 				}
 				string[] s7 = lst_masini.SelectedItems[0].SubItems[14].Text.Split('~');
 				string[] s7a = s7[0].Split('.');
-				odd.int_cd.Text = s7a[0];
-				if (s7a.Length > 1) odd.dec_cd.Text = s7a[1];
+				frm.int_cd.Text = s7a[0];
+				if (s7a.Length > 1) frm.dec_cd.Text = s7a[1];
 				if (s7.Length > 1)
 				{
 					string[] s7b = s7[1].Split('.');
-					odd.int_ct.Text = s7b[0];
-					if (s7b.Length > 1) odd.dec_ct.Text = s7b[1];
+					frm.int_ct.Text = s7b[0];
+					if (s7b.Length > 1) frm.dec_ct.Text = s7b[1];
 				}
-				odd.gradinc.Text = lst_masini.SelectedItems[0].SubItems[13].Text;
+				frm.gradinc.Text = lst_masini.SelectedItems[0].SubItems[13].Text;
 				// If seats fail to parse, locmin is set to 0 and the seats keep their earlier
 				// value; both NumericUpDown controls throw if the number is outside their range,
 				// which lands here too.
 				try
 				{
-					odd.locuri.Value = Int32.Parse(lst_masini.SelectedItems[0].SubItems[3].Text);
-					odd.locmin.Value = Int32.Parse(lst_masini.SelectedItems[0].SubItems[17].Text);
+					frm.locuri.Value = Int32.Parse(lst_masini.SelectedItems[0].SubItems[3].Text);
+					frm.locmin.Value = Int32.Parse(lst_masini.SelectedItems[0].SubItems[17].Text);
 				}
 				catch
 				{
-					odd.locmin.Value = 0;
+					frm.locmin.Value = 0;
 				}
-				odd.sofer.Text = lst_masini.SelectedItems[0].SubItems[4].Text;
-				odd.cod.Text = lst_masini.SelectedItems[0].SubItems[5].Text;
-				odd.ShowDialog();
+				frm.sofer.Text = lst_masini.SelectedItems[0].SubItems[4].Text;
+				frm.cod.Text = lst_masini.SelectedItems[0].SubItems[5].Text;
+				frm.ShowDialog();
 			}
 		}
 	}

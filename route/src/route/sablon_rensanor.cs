@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using System.Data.Odbc;
 
 namespace route
 {
@@ -257,7 +256,6 @@ namespace route
                 }
             }
                 fr.Close();
-                fr.Dispose();
             string[] dn, df;
             // Only templates of the form sablon_rensanor_<date>_<n>.txt whose date equals the part
             // after the first '_' of the loading file name are read. For example,
@@ -280,7 +278,6 @@ namespace route
                         // the trips as a comma list. This is the same layout xpButton1_Click
                         // writes.
                         x = sx.Split('\t');
-                        y = 0;
                         sel = x[4].Split(',');
                         for (y = 0; y < sel.Length; y++)
                         {
@@ -296,7 +293,6 @@ namespace route
                         }
                     }
                     fr.Close();
-                    fr.Dispose();
                 }
 
             }
@@ -350,7 +346,6 @@ namespace route
                         int indp = this.puncte.GetItemAt(e.X, e.Y).Index;
                         if (indp >= 0)
                         {
-                            bool exis = false;
                             // The same (driver, vehicle) pair may sit on only one point. Finding
                             // it on another point cancels the drop.
                             for (int i = 0; i < this.puncte.Items.Count; i++)
@@ -437,7 +432,7 @@ namespace route
 
             string strfcrt = "";
             string[] filen = null;
-            int sd2=0;
+            int nr_sablon=0;
             // The new template number is one more than the highest number already saved for today;
             // names whose last part is not a number are skipped. With _1 and _3 on disk the new
             // file is _4; with none it is _1.
@@ -450,7 +445,7 @@ namespace route
                     {
                         if (filen[2] == sd)
                         {
-                            sd2 = Math.Max(sd2, int.Parse(filen[3].Replace(".txt", "")));
+                            nr_sablon = Math.Max(nr_sablon, int.Parse(filen[3].Replace(".txt", "")));
                         }
                     }
                     catch
@@ -465,7 +460,7 @@ namespace route
             
             // The lines are written in list order. The second column is the point's 1-based row in
             // the list, not a running count of saved lines. Rows 1 and 4 assigned give 1 and 4.
-            StreamWriter fisier = File.CreateText(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "template" + Path.DirectorySeparatorChar + "pickup" + Path.DirectorySeparatorChar + "sablon_rensanor_" + sd + "_" + (sd2 + 1) + ".txt");
+            StreamWriter fisier = File.CreateText(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "template" + Path.DirectorySeparatorChar + "pickup" + Path.DirectorySeparatorChar + "sablon_rensanor_" + sd + "_" + (nr_sablon + 1) + ".txt");
             try
             {
 
@@ -489,36 +484,34 @@ namespace route
                         this.parinte.rute_active.Items.Add(new ListViewItem(new string[] { this.puncte.Items[i].SubItems[0].Text, (i + 1).ToString(), this.puncte.Items[i].SubItems[1].Text, this.puncte.Items[i].SubItems[2].Text, "" }));
                     }
                 fisier.Close();
-                fisier.Dispose();
             }
             finally
             {
                 if (fisier != null)
-                    ((IDisposable)fisier).Dispose();
+                    fisier.Dispose();
             }
             // adaug in combo
-            this.parinte.temp_cbx_asoc.Items.Add("sablon_rensanor_" + sd + "_" + (sd2 + 1));
+            this.parinte.temp_cbx_asoc.Items.Add("sablon_rensanor_" + sd + "_" + (nr_sablon + 1));
 
             //  setez ce am adaugat
-            this.parinte.temp_cbx_asoc.Text = "sablon_rensanor_" + sd + "_" + (sd2 + 1);
+            this.parinte.temp_cbx_asoc.Text = "sablon_rensanor_" + sd + "_" + (nr_sablon + 1);
             // The combo is locked on the template just created, so the import uses this
             // assignment.
             this.parinte.temp_cbx_asoc.Enabled = false;
             this.parinte.sel.Text = "ALT";
             
             // generez fisierul txt necesar pt importul propriu zis
-            string lklk = this.parinte.fisier.Text;
-            string filetxt = lklk;
+            string filetxt = this.parinte.fisier.Text;
             string incf = Path.GetFileName(filetxt);
             // The import file name comes from the loading file name, with _<n> added before .txt,
             // so it never equals the loading file. For example, incarcare_20240105.txt with
             // template 4 becomes incarcare_20240105_4.txt.
-            string fn=filetxt.Replace(incf, Path.GetFileNameWithoutExtension(incf)+"_"+(sd2+1)+".txt");
+            string fn=filetxt.Replace(incf, Path.GetFileNameWithoutExtension(incf)+"_"+(nr_sablon+1)+".txt");
             StreamWriter sw = File.CreateText(fn);
             
             try
             {
-                StreamReader sr = File.OpenText(lklk);
+                StreamReader sr = File.OpenText(filetxt);
                 string s = null;
                 
                 string[] spl =null;
@@ -558,12 +551,11 @@ namespace route
                 }
                 sr.Close();
                 sw.Close();
-                sw.Dispose();
             }
             finally
             {
                 if (sw != null)
-                    ((IDisposable)sw).Dispose();
+                    sw.Dispose();
             }
 
             // schimb fisierul cu cel temporar
