@@ -201,9 +201,9 @@ namespace SELNODEX
 					}
 				}
 			}
-			catch(Exception esti)
+			catch(Exception ex)
 			{
-				MessageBox.Show(esti.Message, "SetToolStripItems", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(ex.Message, "SetToolStripItems", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -217,55 +217,55 @@ namespace SELNODEX
 		{
 			if(File.Exists(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+"setari_curente.txt"))
 			{
-				StreamReader f=File.OpenText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+"setari_curente.txt");
-				string r=null;
-				while((r=f.ReadLine())!=null)
+				StreamReader str=File.OpenText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+"setari_curente.txt");
+				string linie=null;
+				while((linie=str.ReadLine())!=null)
 				{
 					// A line only counts when it has at least two characters after "Limbaj:"; the
 					// value is trimmed of spaces and tabs.
-					if(r.IndexOf("Limbaj:")==0 && r.Length>8)
+					if(linie.IndexOf("Limbaj:")==0 && linie.Length>8)
 					{
-						limbaj=r.Substring(7).Trim().Trim('\t');
+						limbaj=linie.Substring(7).Trim().Trim('\t');
 						if(limbaj!="romana")
 						{
 							if(File.Exists(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+"limbaje.txt"))
 							{
-								StreamReader l=File.OpenText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+"limbaje.txt");
-								string h=null;
-								string[] b=null;
-								while((h=l.ReadLine())!=null)
+								StreamReader str2=File.OpenText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+"limbaje.txt");
+								string linie2=null;
+								string[] s=null;
+								while((linie2=str2.ReadLine())!=null)
 								{
-									b=h.Split('\t');
-									if(b.Length>1 && b[1]==limbaj) 
+									s=linie2.Split('\t');
+									if(s.Length>1 && s[1]==limbaj) 
 									{
 										// limbaje.txt lines are index, tab, language name;
 										// Romanian keeps index 0 and nothing is translated.
-										index_limbaj=int.Parse(b[0]);
+										index_limbaj=int.Parse(s[0]);
 										break;
 									}
 								}
-								l.Close();
+								str2.Close();
 							}
 							if(index_limbaj>0 && File.Exists(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+"meniu.txt"))
 							{
-								StreamReader l1=File.OpenText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+"meniu.txt");
-								string h1=null;
-								string[] b1=null;
-								while((h1=l1.ReadLine())!=null)
+								StreamReader str3=File.OpenText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+"meniu.txt");
+								string linie3=null;
+								string[] s2=null;
+								while((linie3=str3.ReadLine())!=null)
 								{
-									b1=h1.Split('\t');
+									s2=linie3.Split('\t');
 									// meniu.txt column 3 holds the Romanian text and column
 									// index+3 the text in language index; a line with too few
 									// columns is skipped.
-									if(b1.Length>index_limbaj+3)
-										ProcessControls(this,b1[3],b1[index_limbaj+3]);
+									if(s2.Length>index_limbaj+3)
+										ProcessControls(this,s2[3],s2[index_limbaj+3]);
 								}
-								l1.Close();
+								str3.Close();
 							}
 						}
 					}
 				}
-				f.Close();
+				str.Close();
 			}
 		}
 		else
@@ -274,36 +274,36 @@ namespace SELNODEX
 			{
 				if(File.Exists(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+"limbaje.txt"))
 				{
-					StreamReader l=File.OpenText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+"limbaje.txt");
-					string h=null;
-					string[] b=null;
+					StreamReader str2=File.OpenText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+"limbaje.txt");
+					string linie2=null;
+					string[] s=null;
 					// -1 marks a language not found, which skips the translation.
 					int oldIndex=-1,newIndex=-1;
-					while((h=l.ReadLine())!=null)
+					while((linie2=str2.ReadLine())!=null)
 					{
-						b=h.Split('\t');
-						if(b.Length>1 && b[1]==oldL) 
+						s=linie2.Split('\t');
+						if(s.Length>1 && s[1]==oldL) 
 						{
-							oldIndex=int.Parse(b[0]);
+							oldIndex=int.Parse(s[0]);
 						}
-						else if(b.Length>1 && b[1]==newL) 
+						else if(s.Length>1 && s[1]==newL) 
 						{
-							newIndex=int.Parse(b[0]);
+							newIndex=int.Parse(s[0]);
 						}
 					}
-					l.Close();
+					str2.Close();
 					if(oldIndex>=0 && newIndex>=0 && File.Exists(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+"meniu.txt"))
 					{
-						StreamReader l1=File.OpenText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+"meniu.txt");
-						string h1=null;
-						string[] b1=null;
-						while((h1=l1.ReadLine())!=null)
+						StreamReader str3=File.OpenText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+"meniu.txt");
+						string linie3=null;
+						string[] s2=null;
+						while((linie3=str3.ReadLine())!=null)
 						{
-							b1=h1.Split('\t');
-							if(b1.Length>Math.Max(oldIndex,newIndex)+3)
-								ProcessControls(this,b1[oldIndex+3],b1[newIndex+3]);
+							s2=linie3.Split('\t');
+							if(s2.Length>Math.Max(oldIndex,newIndex)+3)
+								ProcessControls(this,s2[oldIndex+3],s2[newIndex+3]);
 						}
-						l1.Close();
+						str3.Close();
 					}
 				}
 			}
@@ -358,14 +358,12 @@ namespace SELNODEX
 				response = request.GetResponse();
 				Stream stream = response.GetResponseStream();
 				// The reply is decoded as UTF-8, so diacritics come back intact.
-				Encoding enc = Encoding.UTF8;
-				StreamReader reader = new StreamReader(stream ,enc);
+				StreamReader reader = new StreamReader(stream ,Encoding.UTF8);
 				char[]buffer = new char[256];
 				int read = reader.Read(buffer,0,256);
 				while(read > 0) 
 				{
-					string tmp=new string(buffer,0,read);
-					tosend+=tmp;
+					tosend+=new string(buffer,0,read);
 					read = reader.Read(buffer,0,256);
 				}
 			}
@@ -409,12 +407,12 @@ namespace SELNODEX
 					double v1y = ypoligon[i - 1] - punct[1];
 					// Nudging a zero y-offset by 1e-10 keeps a vertex lying exactly on the ray
 					// from counting as zero or as two crossings.
-					if ((double)v1y == 0)
-						v1y += (double)System.Math.Pow(10, -10); 
+					if (v1y == 0)
+						v1y += Math.Pow(10, -10); 
 					double v2x = xpoligon[i] - punct[0]; 
 					double v2y = ypoligon[i] - punct[1];
-					if ((double)v2y == 0)
-						v2y += (double)System.Math.Pow(10, -10);
+					if (v2y == 0)
+						v2y += Math.Pow(10, -10);
 
 					// The edge crosses the ray's horizontal line only when its two ends sit on
 					// opposite sides of the point.
@@ -459,8 +457,7 @@ namespace SELNODEX
 					{
 						// Columns 0, 1, 9 and 10 of the row are sent as nume, cod, idf and idu;
 						// only the first selected row is deleted.
-						string[] pl0=new string[]{"nume=",HttpUtility.UrlEncode(parinte1.lstPuncte.SelectedItems[0].SubItems[0].Text),"&cod=",HttpUtility.UrlEncode(parinte1.lstPuncte.SelectedItems[0].SubItems[1].Text),"&idf=",HttpUtility.UrlEncode(parinte1.lstPuncte.SelectedItems[0].SubItems[9].Text),"&idu=",HttpUtility.UrlEncode(parinte1.lstPuncte.SelectedItems[0].SubItems[10].Text)};
-						response=postPage("http://"+parinte1.parinte.server+"/gps/delpuncte.php",string.Concat(pl0));
+						response=postPage("http://"+parinte1.parinte.server+"/gps/delpuncte.php","nume="+HttpUtility.UrlEncode(parinte1.lstPuncte.SelectedItems[0].SubItems[0].Text)+"&cod="+HttpUtility.UrlEncode(parinte1.lstPuncte.SelectedItems[0].SubItems[1].Text)+"&idf="+HttpUtility.UrlEncode(parinte1.lstPuncte.SelectedItems[0].SubItems[9].Text)+"&idu="+HttpUtility.UrlEncode(parinte1.lstPuncte.SelectedItems[0].SubItems[10].Text));
 						// The row is removed only once the server has answered; postPage returns
 						// an error page instead of throwing.
 						if(eroare(response)) return;
@@ -549,13 +546,11 @@ namespace SELNODEX
 							pb[0]=double.Parse(parinte1.lstPuncte.Items[i].SubItems[7].Text, CultureInfo.InvariantCulture);
 							pb[1]=double.Parse(parinte1.lstPuncte.Items[i].SubItems[8].Text, CultureInfo.InvariantCulture);
 							ss=pvsp(pb,xpoligon,ypoligon);
-							// pvsp never returns 0, so only 1 (inside) deletes.
-							if(ss==1 || ss==0)
+							if(ss==1)
 							{
 								// One request per point, so a large zone sends many posts; a
 								// failed one stops there and keeps the rows not yet deleted.
-								string[] pl0=new string[]{"nume=",HttpUtility.UrlEncode(parinte1.lstPuncte.Items[i].SubItems[0].Text),"&cod=",HttpUtility.UrlEncode(parinte1.lstPuncte.Items[i].SubItems[1].Text),"&idf=",HttpUtility.UrlEncode(parinte1.lstPuncte.Items[i].SubItems[9].Text),"&idu=",HttpUtility.UrlEncode(parinte1.lstPuncte.Items[i].SubItems[10].Text)};
-								response=postPage("http://"+parinte1.parinte.server+"/gps/delpuncte.php",string.Concat(pl0));
+								response=postPage("http://"+parinte1.parinte.server+"/gps/delpuncte.php","nume="+HttpUtility.UrlEncode(parinte1.lstPuncte.Items[i].SubItems[0].Text)+"&cod="+HttpUtility.UrlEncode(parinte1.lstPuncte.Items[i].SubItems[1].Text)+"&idf="+HttpUtility.UrlEncode(parinte1.lstPuncte.Items[i].SubItems[9].Text)+"&idu="+HttpUtility.UrlEncode(parinte1.lstPuncte.Items[i].SubItems[10].Text));
 								if(eroare(response)) return;
 								parinte1.lstPuncte.Items.RemoveAt(i);
 							}
@@ -574,8 +569,7 @@ namespace SELNODEX
 						MessageBox.Show("You have no item selected");
 						return;
 					}
-					string[] pl0=new string[]{"nume=",HttpUtility.UrlEncode(parinte2.lstPuncte.SelectedItems[0].SubItems[0].Text),"&cod=",HttpUtility.UrlEncode(parinte2.lstPuncte.SelectedItems[0].SubItems[1].Text),"&idf=",HttpUtility.UrlEncode(parinte2.lstPuncte.SelectedItems[0].SubItems[9].Text),"&idu=",HttpUtility.UrlEncode(parinte2.lstPuncte.SelectedItems[0].SubItems[10].Text)};
-					response=postPage("http://"+parinte2.parinte.server+"/gps/delpuncte_speciale.php",string.Concat(pl0));
+					response=postPage("http://"+parinte2.parinte.server+"/gps/delpuncte_speciale.php","nume="+HttpUtility.UrlEncode(parinte2.lstPuncte.SelectedItems[0].SubItems[0].Text)+"&cod="+HttpUtility.UrlEncode(parinte2.lstPuncte.SelectedItems[0].SubItems[1].Text)+"&idf="+HttpUtility.UrlEncode(parinte2.lstPuncte.SelectedItems[0].SubItems[9].Text)+"&idu="+HttpUtility.UrlEncode(parinte2.lstPuncte.SelectedItems[0].SubItems[10].Text));
 					if(eroare(response)) return;
 					parinte2.lstPuncte.Items.RemoveAt(parinte2.lstPuncte.SelectedIndices[0]);
 					MessageBox.Show("The point was deleted");
@@ -651,10 +645,9 @@ namespace SELNODEX
 							pb[0]=double.Parse(parinte2.lstPuncte.Items[i].SubItems[7].Text, CultureInfo.InvariantCulture);
 							pb[1]=double.Parse(parinte2.lstPuncte.Items[i].SubItems[8].Text, CultureInfo.InvariantCulture);
 							ss=pvsp(pb,xpoligon,ypoligon);
-							if(ss==1 || ss==0)
+							if(ss==1)
 							{
-								string[] pl0=new string[]{"nume=",HttpUtility.UrlEncode(parinte2.lstPuncte.Items[i].SubItems[0].Text),"&cod=",HttpUtility.UrlEncode(parinte2.lstPuncte.Items[i].SubItems[1].Text),"&idf=",HttpUtility.UrlEncode(parinte2.lstPuncte.Items[i].SubItems[9].Text),"&idu=",HttpUtility.UrlEncode(parinte2.lstPuncte.Items[i].SubItems[10].Text)};
-								response=postPage("http://"+parinte2.parinte.server+"/gps/delpuncte_speciale.php",string.Concat(pl0));
+								response=postPage("http://"+parinte2.parinte.server+"/gps/delpuncte_speciale.php","nume="+HttpUtility.UrlEncode(parinte2.lstPuncte.Items[i].SubItems[0].Text)+"&cod="+HttpUtility.UrlEncode(parinte2.lstPuncte.Items[i].SubItems[1].Text)+"&idf="+HttpUtility.UrlEncode(parinte2.lstPuncte.Items[i].SubItems[9].Text)+"&idu="+HttpUtility.UrlEncode(parinte2.lstPuncte.Items[i].SubItems[10].Text));
 								if(eroare(response)) return;
 								parinte2.lstPuncte.Items.RemoveAt(i);
 							}

@@ -233,11 +233,11 @@ namespace SELNODEX
 								if (System.IO.File.Exists(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar + "config" + System.IO.Path.DirectorySeparatorChar + "limbaje.txt"))
 								{
 									System.IO.StreamReader sr2 = System.IO.File.OpenText(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar + "config" + System.IO.Path.DirectorySeparatorChar + "limbaje.txt");
-									string sss;
+									string linie;
 									string[] spl=null;
-									while ((sss = sr2.ReadLine()) != null)
+									while ((linie = sr2.ReadLine()) != null)
 									{
-										spl=sss.Split('\t');
+										spl=linie.Split('\t');
 										// limbaje.txt lines are "<index>\t<language name>". The
 										// index chooses the column of meniu.txt, offset by 3.
 										if(spl.Length>1 && spl[1]==limbaj)
@@ -251,11 +251,11 @@ namespace SELNODEX
 								if(index_limbaj>0 && System.IO.File.Exists(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar + "config" + System.IO.Path.DirectorySeparatorChar + "meniu.txt"))
 								{
 									System.IO.StreamReader sr2 = System.IO.File.OpenText(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar + "config" + System.IO.Path.DirectorySeparatorChar + "meniu.txt");
-									string sss;
+									string linie;
 									string[] spl=null;
-									while ((sss = sr2.ReadLine()) != null)
+									while ((linie = sr2.ReadLine()) != null)
 									{
-										spl=sss.Split('\t');
+										spl=linie.Split('\t');
 										// Column 3 of meniu.txt holds the Romanian text; column
 										// index+3 holds the translation. Every control, menu item
 										// and list column whose text equals the Romanian text is
@@ -278,13 +278,13 @@ namespace SELNODEX
 					if (System.IO.File.Exists(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar + "config" + System.IO.Path.DirectorySeparatorChar + "limbaje.txt"))
 					{
 						System.IO.StreamReader sr2 = System.IO.File.OpenText(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar + "config" + System.IO.Path.DirectorySeparatorChar + "limbaje.txt");
-						string sss;
+						string linie;
 						string[] spl=null;
 						int oldLindex=-1;
 						int newLindex=-1;
-						while ((sss = sr2.ReadLine()) != null)
+						while ((linie = sr2.ReadLine()) != null)
 						{
-							spl=sss.Split('\t');
+							spl=linie.Split('\t');
 							// else-if: a line matching oldL is never also checked against newL.
 							// Both must be found, with index >= 0, before any text is swapped.
 							if(spl.Length>1 && spl[1]==oldL)
@@ -301,9 +301,9 @@ namespace SELNODEX
 						{
 							sr2 = System.IO.File.OpenText(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar + "config" + System.IO.Path.DirectorySeparatorChar + "meniu.txt");
 							spl=null;
-							while ((sss = sr2.ReadLine()) != null)
+							while ((linie = sr2.ReadLine()) != null)
 							{
-								spl=sss.Split('\t');
+								spl=linie.Split('\t');
 								// Swaps from the old language's column to the new one. This works
 								// only if the texts shown now exactly equal the old column.
 								if(spl.Length>Math.Max(oldLindex,newLindex)+3)
@@ -337,15 +337,15 @@ namespace SELNODEX
                     // are URL-encoded, so the form's field structure survives.
                     while (index < payload.Length)
                     {
-                        int num3 = payload.IndexOfAny(escape_chars, index);
-                        if (num3 == -1)
+                        int separator = payload.IndexOfAny(escape_chars, index);
+                        if (separator == -1)
                         {
                             load_url.Append(HttpUtility.UrlEncode(payload.Substring(index, payload.Length - index)));
                             break;
                         }
-                        load_url.Append(HttpUtility.UrlEncode(payload.Substring(index, num3 - index)));
-                        load_url.Append(payload.Substring(num3, 1));
-                        index = num3 + 1;
+                        load_url.Append(HttpUtility.UrlEncode(payload.Substring(index, separator - index)));
+                        load_url.Append(payload.Substring(separator, 1));
+                        index = separator + 1;
                     }
                     bytes = Encoding.UTF8.GetBytes(load_url.ToString());
                     request.ContentLength = bytes.Length;
@@ -360,15 +360,12 @@ namespace SELNODEX
                 response = request.GetResponse();
                 Stream responseStream = response.GetResponseStream();
                 // The response is decoded as UTF-8, so diacritics come back intact.
-                Encoding encoding = Encoding.UTF8;
-
-                StreamReader sr = new StreamReader(responseStream, encoding);
+                StreamReader sr = new StreamReader(responseStream, Encoding.UTF8);
                 char[] buffer = new char[256];
                 int size = sr.Read(buffer, 0, 256);
                 while (size > 0)
                 {
-                    string data = new string(buffer, 0, size);
-                    text = text + data;
+                    text = text + new string(buffer, 0, size);
                     size = sr.Read(buffer, 0, 256);
                 }
             }
@@ -393,7 +390,6 @@ namespace SELNODEX
             // -1 eroare
             // 1 in
             // 2 out
-            #region codsursa
             try
             {
                 int noriz_inter = 0;
@@ -433,12 +429,10 @@ namespace SELNODEX
             {
                 return -1;
             }
-            #endregion
         }
 
 		private void xpButton1_Click(object sender, System.EventArgs e)
 		{
-			#region codsursa
 			string data="";
 			double[] x=null;
 			double[] y=null;
@@ -508,10 +502,9 @@ namespace SELNODEX
 
 
 					ret=pvsp(punct,x,y);
-					// pvsp never returns 0, so a point is listed only when it is inside (1). If no
-					// zone file exists, x and y stay null, every call returns -1 and no point is
-					// listed.
-					if(ret==1 || ret==0)					
+					// A point is listed only when it is inside (1). If no zone file exists, x and y
+					// stay null, every call returns -1 and no point is listed.
+					if(ret==1)					
 						data+="\n"+parinte.lstPuncte.Items[h].SubItems[0].Text+"\t"+parinte.lstPuncte.Items[h].SubItems[1].Text+"\t"+parinte.lstPuncte.Items[h].SubItems[7].Text+"\t"+parinte.lstPuncte.Items[h].SubItems[8].Text;					
 				}
 			}
@@ -578,12 +571,11 @@ namespace SELNODEX
 				}
 				finally 
 				{ 
-					if (sw != null) ((IDisposable)sw).Dispose(); 
+					if (sw != null) sw.Dispose(); 
 				}				
 				route.coordonate frm=new route.coordonate(null,null,Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+"viewp.html");
 				frm.ShowDialog();
 			}
-			#endregion
 		}
 
 		/// <summary>
