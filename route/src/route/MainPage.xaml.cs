@@ -79,7 +79,7 @@ namespace Route
         
         void routeService_CalculateRouteCompleted(object sender, CalculateRouteCompletedEventArgs e)
         {
-            RouteResult rResult = new RouteResult();
+            RouteResult rResult;
 
             if (e.Error != null) { MessageBox.Show(e.Error.Message); return; }
             rResult = e.Result.Result;
@@ -111,8 +111,7 @@ namespace Route
                 RouteResult = htmlRegex.Replace(strBuilder.ToString(),
                    string.Empty);
 
-                Color color = Colors.Orange;
-                SolidColorBrush brush = new SolidColorBrush(color);            
+                SolidColorBrush brush = new SolidColorBrush(Colors.Orange);            
                 MapPolyline line = new MapPolyline();
                 line.Locations = new LocationCollection();
                 line.Stroke = brush;
@@ -246,8 +245,7 @@ namespace Route
              {
                  System.Windows.Point p = e.GetPosition(map1);          
 
-                 System.Device.Location.GeoCoordinate loc = new System.Device.Location.GeoCoordinate();
-                 loc = map1.ViewportPointToLocation(p);
+                 System.Device.Location.GeoCoordinate loc = map1.ViewportPointToLocation(p);
 
                  double latitude = loc.Latitude;
                  double longitude = loc.Longitude;
@@ -266,8 +264,7 @@ namespace Route
              {
                  System.Windows.Point p = e.GetPosition(map1);
 
-                 System.Device.Location.GeoCoordinate loc = new System.Device.Location.GeoCoordinate();
-                 loc = map1.ViewportPointToLocation(p);
+                 System.Device.Location.GeoCoordinate loc = map1.ViewportPointToLocation(p);
 
                  double latitude = loc.Latitude;
                  double longitude = loc.Longitude;
